@@ -4,8 +4,8 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 /// <summary>
-/// Title screen: drops the logo in, then keeps the logo and both store buttons swinging and a
-/// character blinking for as long as the scene lives.
+/// Title screen: drops the logo in, then keeps the logo and both store buttons swinging and both
+/// characters blinking for as long as the scene lives.
 /// </summary>
 public class main_scene : MonoBehaviour
 {
@@ -64,6 +64,7 @@ public class main_scene : MonoBehaviour
         );
 
         StartCoroutine(close_eyes_anim());
+        StartCoroutine(close_eyes_anim1());
         
     }
 
@@ -89,7 +90,7 @@ public class main_scene : MonoBehaviour
 
 
     /// <summary>
-    /// Same loop for close_eyes1; nothing in this file starts it.
+    /// Same loop for close_eyes1, started beside the first.
     /// </summary>
     IEnumerator close_eyes_anim1()
     {

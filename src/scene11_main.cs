@@ -13,7 +13,7 @@ public class scene11_main : MonoBehaviour
     /// </summary>
     IEnumerator Start()
     {
-        DorbeVan.ShowAddBanner(DorbeVan.TeldetixAdPostion.BannerBottom);
+        DorbeVan.ShowAddBanner(DorbeVan.TeldetixAdPostion.BOTTOM_CENTER);
         Camera.main.aspect = 1.5f;
         // GameManager outlives this scene, so these values would otherwise carry over from an
         // earlier visit.

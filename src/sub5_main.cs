@@ -9,7 +9,7 @@ public class sub5_main : MonoBehaviour {
 	void Start () {
 		iTween.MoveTo(GameObject.Find("cloud"),iTween.Hash("x",-1.44f,"easetype",iTween.EaseType.linear,"looptype",iTween.LoopType.loop,"speed",7f,"islocal",true));
 		// Only this scene shows the bottom banner.
-		DorbeVan.ShowAddBanner (DorbeVan.TeldetixAdPostion.Bottom_Center);
+		DorbeVan.ShowAddBanner (DorbeVan.TeldetixAdPostion.BOTTOM_CENTER);
 		Camera.main.aspect = 1.5f;
 		GameManager.Instance.button_count = 0;
 		GameManager.Instance.p1 = true;
