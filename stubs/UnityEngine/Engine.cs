@@ -18,7 +18,7 @@ namespace UnityEngine
             internal double wake;
         }
 
-        public const float FrameTime = 0.02f;
+        internal const float FrameTime = 0.02f;
         const BindingFlags AnyAccess = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
         internal static readonly List<GameObject> objects = new List<GameObject>();
@@ -32,7 +32,7 @@ namespace UnityEngine
         /// <summary>Every line written, for the tests.</summary>
         public static readonly List<string> Output = new List<string>();
         public static string Scene { get; private set; }
-        public static double Now { get; private set; }
+        static double now;
 
         internal static void Log(string line)
         {
@@ -62,7 +62,7 @@ namespace UnityEngine
                 SceneBuilder?.Invoke(Scene);
                 Log("scene " + Scene);
             }
-            Now += FrameTime;
+            now += FrameTime;
             for (var fresh = Scripts().Where(s => !s.started).ToList(); fresh.Count > 0; fresh = Scripts().Where(s => !s.started).ToList())
                 foreach (var s in fresh)
                 {
@@ -73,7 +73,7 @@ namespace UnityEngine
                 if (s.enabled && !s.destroyed) Send(s, "Update");
             routines.RemoveAll(r => r.owner.destroyed);
             foreach (var r in routines.ToList())
-                if (Now >= r.wake - 1e-4 && routines.Contains(r)) Step(r);
+                if (now >= r.wake - 1e-4 && routines.Contains(r)) Step(r);
             foreach (var o in doomed) Remove(o);
             doomed.Clear();
         }
@@ -154,7 +154,7 @@ namespace UnityEngine
                 routines.Remove(r);
                 return;
             }
-            r.wake = Now + (r.routine.Current is WaitForSeconds wait ? wait.seconds : FrameTime);
+            r.wake = now + (r.routine.Current is WaitForSeconds wait ? wait.seconds : FrameTime);
             if (!routines.Contains(r)) routines.Add(r);
         }
 
