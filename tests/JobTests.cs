@@ -298,13 +298,19 @@ public class JobTests
         Assert.Equal(after, Engine.Scene);
     }
 
+    /// <summary>Lever on, the item reaches the stopper, lever off.</summary>
+    static void RunTheBeltToTheStopper(string item)
+    {
+        Engine.Click("leverOff");
+        Engine.Touch(item, "stoper11");
+        Engine.Run(0.2f);
+        Engine.Click("leverOn");
+    }
+
     /// <summary>Lever on, belt to the stopper, lever off, both gates open, then both closed.</summary>
     static void Scene8Run()
     {
-        Engine.Click("leverOff");
-        Engine.Touch("Cocunut1", "stoper11");
-        Engine.Run(0.2f);
-        Engine.Click("leverOn");
+        RunTheBeltToTheStopper("Cocunut1");
         Engine.Click("wall11");
         Engine.Click("wall22");
         Engine.Run(6);
@@ -327,10 +333,7 @@ public class JobTests
 
     static void Scene9Run()
     {
-        Engine.Click("leverOff");
-        Engine.Touch("bag1", "stoper11");
-        Engine.Run(0.2f);
-        Engine.Click("leverOn");
+        RunTheBeltToTheStopper("bag1");
         Engine.Click("On11");
         Engine.Run(14);
         Engine.Click("Off11");
@@ -349,10 +352,7 @@ public class JobTests
 
     static void Scene10Run()
     {
-        Engine.Click("leverOff");
-        Engine.Touch("Cocunut1", "stoper11");
-        Engine.Run(0.2f);
-        Engine.Click("leverOn");
+        RunTheBeltToTheStopper("Cocunut1");
         Engine.Click("On11");
         Engine.Run(0.2f);
         Engine.Click("On22");

@@ -63,7 +63,8 @@ namespace UnityEngine
                 Log("scene " + Scene);
             }
             now += FrameTime;
-            for (var fresh = Scripts().Where(s => !s.started).ToList(); fresh.Count > 0; fresh = Scripts().Where(s => !s.started).ToList())
+            List<MonoBehaviour> fresh;
+            while ((fresh = Scripts().Where(s => !s.started).ToList()).Count > 0)
                 foreach (var s in fresh)
                 {
                     s.started = true;
@@ -82,24 +83,28 @@ namespace UnityEngine
         public static void Click(string name)
         {
             var target = GameObject.Find(name);
-            if (!target.GetComponent<BoxCollider>().enabled) return;
-            Input.mousePosition = target.transform.position;
-            SendAll(target, "OnMouseDown");
-            SendAll(target, "OnMouseUp");
+            if (PressOn(target)) SendAll(target, "OnMouseUp");
         }
 
         /// <summary>Presses on the object, drags it to the target, makes the contact, runs a frame and releases.</summary>
         public static void Drag(string name, string target)
         {
             var item = GameObject.Find(name);
-            if (!item.GetComponent<BoxCollider>().enabled) return;
-            Input.mousePosition = item.transform.position;
-            SendAll(item, "OnMouseDown");
+            if (!PressOn(item)) return;
             Input.mousePosition = GameObject.Find(target).transform.position;
             SendAll(item, "OnMouseDrag");
             Touch(name, target);
             Frame();
             SendAll(item, "OnMouseUp");
+        }
+
+        /// <summary>The pointer goes down on the object, only when its collider is enabled.</summary>
+        static bool PressOn(GameObject target)
+        {
+            if (!target.GetComponent<BoxCollider>().enabled) return false;
+            Input.mousePosition = target.transform.position;
+            SendAll(target, "OnMouseDown");
+            return true;
         }
 
         /// <summary>A contact: each side's scripts get OnTriggerEnter with the other's collider.</summary>
