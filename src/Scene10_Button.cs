@@ -197,15 +197,16 @@ public class Scene10_Button : MonoBehaviour
         }
     }
     /// <summary>
-    /// Blinks by darkening for 0.2 seconds once a second, restarting itself forever; nothing here
-    /// stops it, so hiding the button only hides the blink.
+    /// Blinks by darkening for 0.2 seconds once a second, restarting itself while the button is
+    /// shown; hiding the button ends it.
     /// </summary>
     IEnumerator btnOnBlink(){
         yield return new WaitForSeconds(1f);
         GameObject.Find("On11").GetComponent<SpriteRenderer>().color = new Color(0.2f, 0.2f, 0.2f, 1);
         yield return new WaitForSeconds(0.2f);
         GameObject.Find("On11").GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1);
-        StartCoroutine(btnOnBlink());
+        if (GameObject.Find("On11").GetComponent<SpriteRenderer>().enabled)
+            StartCoroutine(btnOnBlink());
     }
     IEnumerator btnOnWorking(){
         GameObject.Find("machineMove").GetComponent<AudioSource>().Play();
@@ -245,7 +246,8 @@ public class Scene10_Button : MonoBehaviour
         GameObject.Find("Off11").GetComponent<SpriteRenderer>().color = new Color(0.2f, 0.2f, 0.2f, 1);
         yield return new WaitForSeconds(0.2f);
         GameObject.Find("Off11").GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1);
-        StartCoroutine(btnOff11Blink());
+        if (GameObject.Find("Off11").GetComponent<SpriteRenderer>().enabled)
+            StartCoroutine(btnOff11Blink());
     }
     IEnumerator btnOffWorking(){
         iTween.ScaleTo(GameObject.Find("packing-machine1"), iTween.Hash("y", 0f, "easetype", iTween.EaseType.linear, "speed", 5f, "islocal", true));
@@ -260,7 +262,8 @@ public class Scene10_Button : MonoBehaviour
         GameObject.Find("On22").GetComponent<SpriteRenderer>().color = new Color(0.2f, 0.2f, 0.2f, 1);
         yield return new WaitForSeconds(0.2f);
         GameObject.Find("On22").GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1);
-        StartCoroutine(btnOn22Blink());
+        if (GameObject.Find("On22").GetComponent<SpriteRenderer>().enabled)
+            StartCoroutine(btnOn22Blink());
     }
     /// <summary>
     /// Waits one second before lowering machine 2, unlike machine 1 which starts after 0.1 seconds.
@@ -296,7 +299,8 @@ public class Scene10_Button : MonoBehaviour
         GameObject.Find("Off22").GetComponent<SpriteRenderer>().color = new Color(0.2f, 0.2f, 0.2f, 1);
         yield return new WaitForSeconds(0.2f);
         GameObject.Find("Off22").GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1);
-        StartCoroutine(btnOff22Blink());
+        if (GameObject.Find("Off22").GetComponent<SpriteRenderer>().enabled)
+            StartCoroutine(btnOff22Blink());
     }
     IEnumerator btnOff22Working(){
         iTween.ScaleTo(GameObject.Find("packing-machine2"), iTween.Hash("y", 0f, "easetype", iTween.EaseType.linear, "speed", 5f, "islocal", true));

@@ -229,8 +229,8 @@ public class Scene9_Button : MonoBehaviour
 
 
 	/// <summary>
-	/// Blinks every 1.2 s: 1 s bright, then 0.2 s dark. Each cycle starts a fresh coroutine, and
-	/// nothing shown ever stops it.
+	/// Blinks every 1.2 s: 1 s bright, then 0.2 s dark. Each cycle starts a fresh coroutine while
+	/// On11 is shown; pressing On11 hides it and ends the loop.
 	/// </summary>
 	IEnumerator btnOnBlink(){
 
@@ -239,7 +239,8 @@ public class Scene9_Button : MonoBehaviour
 		yield return new WaitForSeconds(0.2f);
 		GameObject.Find("On11").GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
 
-		StartCoroutine (this.btnOnBlink ());
+		if (GameObject.Find("On11").GetComponent<SpriteRenderer>().enabled)
+			StartCoroutine (this.btnOnBlink ());
 	}
 
 	IEnumerator btnOnWorking (){
@@ -305,7 +306,8 @@ public class Scene9_Button : MonoBehaviour
 		yield return new WaitForSeconds(0.2f);
 		GameObject.Find("Off11").GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
 
-		StartCoroutine (this.btnOff11Blink ());
+		if (GameObject.Find("Off11").GetComponent<SpriteRenderer>().enabled)
+			StartCoroutine (this.btnOff11Blink ());
 	}
 
 	IEnumerator btnOffWorking (){
@@ -383,7 +385,8 @@ public class Scene9_Button : MonoBehaviour
 		yield return new WaitForSeconds(0.2f);
 		GameObject.Find("Off22").GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
 
-		StartCoroutine (this.btnOff22Blink ());
+		if (GameObject.Find("Off22").GetComponent<SpriteRenderer>().enabled)
+			StartCoroutine (this.btnOff22Blink ());
 	}
 
 	IEnumerator btnOff22Working (){

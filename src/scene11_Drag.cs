@@ -114,9 +114,6 @@ public class scene11_Drag : MonoBehaviour {
             gameObject.GetComponent<BoxCollider>().enabled = false;
             gameObject.GetComponent<SpriteRenderer>().enabled = false;
             GameObject.Find("btnOff11").GetComponent<SpriteRenderer>().enabled = true;
-            // StopCoroutine with a new enumerator does not stop the running blink loop, so
-            // btnOffBlink may keep tinting the hidden button.
-            StopCoroutine(btnOffBlink());
             StartCoroutine(btnOffWorking());
         }
     }
@@ -202,7 +199,7 @@ public class scene11_Drag : MonoBehaviour {
 
 
     /// <summary>
-    /// Blink loop: dark for 0.2 s every 1.2 s, restarts itself and is never stopped here.
+    /// Blink loop: dark for 0.2 s every 1.2 s, restarts itself while btnOn1 is shown.
     /// </summary>
     IEnumerator btnOnBlink()
     {
@@ -210,7 +207,8 @@ public class scene11_Drag : MonoBehaviour {
         GameObject.Find("btnOn1").GetComponent<SpriteRenderer>().color = new Color(0.2f, 0.2f, 0.2f, 1f);
         yield return new WaitForSeconds(0.2f);
         GameObject.Find("btnOn1").GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1f);
-        StartCoroutine(btnOnBlink());
+        if (GameObject.Find("btnOn1").GetComponent<SpriteRenderer>().enabled)
+            StartCoroutine(btnOnBlink());
 
     }
     /// <summary>
@@ -435,7 +433,8 @@ public class scene11_Drag : MonoBehaviour {
         GameObject.Find("btnOff1").GetComponent<SpriteRenderer>().color = new Color(0.2f, 0.2f, 0.2f, 1f);
         yield return new WaitForSeconds(0.2f);
         GameObject.Find("btnOff1").GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1f);
-        StartCoroutine(btnOffBlink());
+        if (GameObject.Find("btnOff1").GetComponent<SpriteRenderer>().enabled)
+            StartCoroutine(btnOffBlink());
 
     }
 
