@@ -21,19 +21,19 @@ public class Sub1_main : MonoBehaviour {
 		// All wheels turn -45 degrees at speed 150 and loop, so they spin on without stopping. The
 		// names must match the scene objects exactly; Find returns null when nothing matches.
 		iTween.RotateBy(GameObject.Find("front-wheel1"), iTween.Hash("z", -45f, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.loop, "speed", 150f));
-		iTween.RotateBy(GameObject.Find("back-wheel1"), iTween.Hash("z", -45f, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.loop, "speed", 150f));;
+		iTween.RotateBy(GameObject.Find("back-wheel1"), iTween.Hash("z", -45f, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.loop, "speed", 150f));
 		iTween.RotateBy(GameObject.Find("w1"), iTween.Hash("z", -45f, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.loop, "speed", 150f));
 		iTween.RotateBy(GameObject.Find("w2"), iTween.Hash("z", -45f, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.loop, "speed", 150f));
 		iTween.RotateBy(GameObject.Find("w3"), iTween.Hash("z", -45f, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.loop, "speed", 150f));
 
 		iTween.RotateBy(GameObject.Find("front-wheel21"), iTween.Hash("z", -45f, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.loop, "speed", 150f));
-		iTween.RotateBy(GameObject.Find("back-wheel22"), iTween.Hash("z", -45f, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.loop, "speed", 150f));;
+		iTween.RotateBy(GameObject.Find("back-wheel22"), iTween.Hash("z", -45f, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.loop, "speed", 150f));
 		iTween.RotateBy(GameObject.Find("w21"), iTween.Hash("z", -45f, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.loop, "speed", 150f));
 		iTween.RotateBy(GameObject.Find("w22"), iTween.Hash("z", -45f, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.loop, "speed", 150f));
 		iTween.RotateBy(GameObject.Find("w23"), iTween.Hash("z", -45f, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.loop, "speed", 150f));
 
 		iTween.RotateBy(GameObject.Find("front-wheel3"), iTween.Hash("z", -45f, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.loop, "speed", 150f));
-		iTween.RotateBy(GameObject.Find("back-wheel3"), iTween.Hash("z", -45f, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.loop, "speed", 150f));;
+		iTween.RotateBy(GameObject.Find("back-wheel3"), iTween.Hash("z", -45f, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.loop, "speed", 150f));
 		iTween.RotateBy(GameObject.Find("w31"), iTween.Hash("z", -45f, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.loop, "speed", 150f));
 		iTween.RotateBy(GameObject.Find("w32"), iTween.Hash("z", -45f, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.loop, "speed", 150f));
 		iTween.RotateBy(GameObject.Find("w33"), iTween.Hash("z", -45f, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.loop, "speed", 150f));
