@@ -46,7 +46,7 @@ public class scene11_Drag : MonoBehaviour {
                  )
              );
 
-                StartCoroutine(wall1Wroking());
+                StartCoroutine(wall1Working());
             }
             else if (GameManager.Instance.wall1 == 1)
             {
@@ -59,7 +59,7 @@ public class scene11_Drag : MonoBehaviour {
                  )
              );
 
-                StartCoroutine(wall1OffWroking());
+                StartCoroutine(wall1OffWorking());
             }
         }
         if (transform.name == "wall2")
@@ -80,7 +80,7 @@ public class scene11_Drag : MonoBehaviour {
                      "islocal", true
                  )
              );
-                StartCoroutine(wall2Wroking());
+                StartCoroutine(wall2Working());
             }
             else if(GameManager.Instance.wall2 == 1)
             {
@@ -92,7 +92,7 @@ public class scene11_Drag : MonoBehaviour {
                      "islocal", true
                  )
              );
-                StartCoroutine(wall2OffWroking());
+                StartCoroutine(wall2OffWorking());
             }
                 
         }
@@ -135,7 +135,7 @@ public class scene11_Drag : MonoBehaviour {
     /// Feed step: drops the ingredient, hides it, returns it to the top and shows the ingredient
     /// inside the machine, then re-arms lever 1 about 5.2 s later.
     /// </summary>
-    IEnumerator wall1Wroking()
+    IEnumerator wall1Working()
     {
         // Set first so the next tap on wall1 goes to the off branch.
         GameManager.Instance.wall1 = 1;
@@ -186,7 +186,7 @@ public class scene11_Drag : MonoBehaviour {
     /// <summary>
     /// Lever 1 back: after 1 s shows and enables the On button and starts its blink.
     /// </summary>
-    IEnumerator wall1OffWroking()
+    IEnumerator wall1OffWorking()
     {
         GameManager.Instance.wall1 = 0;
        
@@ -386,7 +386,7 @@ public class scene11_Drag : MonoBehaviour {
         GameObject.Find("GudGud").GetComponent<ParticleSystem>().Play();
         GameObject.Find("particle").GetComponent<AudioSource>().Play();
 
-        // The powder grows to 1.2 here; wall2Wroking shrinks it back to 0.
+        // The powder grows to 1.2 here; wall2Working shrinks it back to 0.
         iTween.ScaleTo(GameObject.Find("powder"),
             iTween.Hash(
                 "y", 1.2f,
@@ -456,7 +456,7 @@ public class scene11_Drag : MonoBehaviour {
     /// <summary>
     /// Empties the powder into the sack over 8 s, then re-enables lever 2 to return it.
     /// </summary>
-    IEnumerator wall2Wroking()
+    IEnumerator wall2Working()
     {
         GameManager.Instance.wall2 = 1;
 
@@ -479,7 +479,7 @@ public class scene11_Drag : MonoBehaviour {
     }
 
 
-    IEnumerator wall2OffWroking()
+    IEnumerator wall2OffWorking()
     {
         // One full round (lever 1, On, Off, lever 2 twice) adds 1; the next-scene button drops in
         // only when the count reaches exactly 3.
