@@ -266,17 +266,17 @@ public class Scene9_Button : MonoBehaviour
 
 		iTween.MoveTo(GameObject.Find("packingMachine1"), iTween.Hash("x", 0.86f, "easetype", iTween.EaseType.linear, "speed", 0.65f, "islocal", true));
 		yield return new WaitForSeconds(0.1f);
-		// When the seal1 grows to x 1.22, iTween calls "abc" on this object.
-		iTween.ScaleTo(GameObject.Find("seal1"), iTween.Hash("x", 1.22f, "easetype", iTween.EaseType.linear, "speed", 0.35f, "islocal", true, "onComplete", "abc", "onCompleteTarget", gameObject));
+		// When the seal1 grows to x 1.22, iTween calls "bag1Sealed" on this object.
+		iTween.ScaleTo(GameObject.Find("seal1"), iTween.Hash("x", 1.22f, "easetype", iTween.EaseType.linear, "speed", 0.35f, "islocal", true, "onComplete", "bag1Sealed", "onCompleteTarget", gameObject));
 		GameObject.Find ("seal").GetComponent<AudioSource> ().Play ();
 		}
 
-	public void abc(){
+	public void bag1Sealed(){
 
-		StartCoroutine (abc1 ());
+		StartCoroutine (sealingBag2 ());
 	}
 
-	IEnumerator abc1(){
+	IEnumerator sealingBag2(){
 		// Machine 1 moves back to x -4.28 at speed 0.8; the 4 s wait lets it get there before
 		// seal2 grows.
 		iTween.MoveTo(GameObject.Find("packingMachine1"), iTween.Hash("x", -4.28f, "easetype", iTween.EaseType.linear, "speed", 0.8f, "islocal", true));
