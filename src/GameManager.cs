@@ -12,7 +12,7 @@ public int wash_count;
 public int wheatCount;
 public bool p1, p2, p3, p4, p5, p6;
 public bool enter_loop;
-public int wheatCount1, wheatCoun2 , wheatCount3 , laserCount , cocunutsCount ;
+public int wheatCount1, wheatCount2 , wheatCount3 , laserCount , cocunutsCount ;
 public int spoilCount;
  public int countForNextScene , nextScene , wall11 , wall22;
     public bool m1Used = true, m2Used = true;

@@ -15,7 +15,7 @@ public class sub5_main : MonoBehaviour {
 		GameManager.Instance.p1 = true;
 		// Harvest counters start at zero each time this scene opens.
 		GameManager.Instance.wheatCount1 = 0;
-		GameManager.Instance.wheatCoun2 = 0;
+		GameManager.Instance.wheatCount2 = 0;
 		GameManager.Instance.wheatCount3 = 0;
 	}
 	
