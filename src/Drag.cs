@@ -23,7 +23,7 @@ public class Drag : MonoBehaviour
             ActionDownEvent();
         isDrag = true;
         // OnMouseUp restores this position, ending every drag back at its start.
-        GameManager.Instance.is_old_position = gameObject.transform.position;
+        GameManager.Instance.old_position = gameObject.transform.position;
         if (transform.tag == "wheatToSeprate")
         {
             GameManager.Instance.p1 = true;
@@ -54,6 +54,6 @@ public class Drag : MonoBehaviour
         Cursor.visible = true;
         if (ActionUpEvent != null)
             ActionUpEvent();
-        gameObject.transform.position = GameManager.Instance.is_old_position;
+        gameObject.transform.position = GameManager.Instance.old_position;
     }
 }

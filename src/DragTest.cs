@@ -32,7 +32,7 @@ public class DragTest : MonoBehaviour
 
         // The start position is stored in the shared GameManager, so only one object can be held
         // at a time without overwriting another's return point.
-        GameManager.Instance.is_old_position = gameObject.transform.position;
+        GameManager.Instance.old_position = gameObject.transform.position;
     }
 
     void OnMouseDrag()
@@ -58,7 +58,7 @@ public class DragTest : MonoBehaviour
             ActionUpEvent();
         }
         // Restores the position saved on press, so a drag never leaves the object moved.
-        gameObject.transform.position = GameManager.Instance.is_old_position;
+        gameObject.transform.position = GameManager.Instance.old_position;
         
     }
 

@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class GameManager
 {
-public Vector3 is_old_position;
+public Vector3 old_position;
 public int button_count;
 public int wall1, wall2;
 public int wash_count;

@@ -31,7 +31,7 @@ public class Scene10_Button : MonoBehaviour
         //就是利用小方块的名字来判断到底点击了哪个小方块
 
 
-        GameManager.Instance.is_old_position = gameObject.transform.position;
+        GameManager.Instance.old_position = gameObject.transform.position;
         // Starting the belt clears both used flags, which makes Scene10_main stop re-enabling the
         // lever until both machines have finished and set their flags again.
         if (gameObject.transform.name == "leverOff"){
@@ -156,7 +156,7 @@ public class Scene10_Button : MonoBehaviour
         {
             ActionUpEvent();
         }
-        gameObject.transform.position = GameManager.Instance.is_old_position;
+        gameObject.transform.position = GameManager.Instance.old_position;
         
     }
     /// <summary>

@@ -38,7 +38,7 @@ public class Scene9_Button : MonoBehaviour
 		isDrag = true;
 		// The press position is saved so OnMouseUp can snap the object back to where it was
 		// pressed.
-		GameManager.Instance.is_old_position = gameObject.transform.position;
+		GameManager.Instance.old_position = gameObject.transform.position;
 		// Lever pulled to on: start the belt. Each press turns off its own collider and sprite, so
 		// a control only works once until other code turns it back on.
 		if (transform.name == "leverOff")
@@ -172,7 +172,7 @@ public class Scene9_Button : MonoBehaviour
 		{
 			ActionUpEvent();
 		}
-		gameObject.transform.position = GameManager.Instance.is_old_position;
+		gameObject.transform.position = GameManager.Instance.old_position;
 	}
 
 	IEnumerator offWheels() {

@@ -23,7 +23,7 @@ public class scene11_Drag : MonoBehaviour {
             ActionDownEvent();
         isDrag = true;
         // Saved so OnMouseUp can put the object back where the press began.
-        GameManager.Instance.is_old_position = gameObject.transform.position;
+        GameManager.Instance.old_position = gameObject.transform.position;
 
         if(transform.name == "wall1")
         {
@@ -127,7 +127,7 @@ public class scene11_Drag : MonoBehaviour {
         Cursor.visible = true;
         if (ActionUpEvent != null)
             ActionUpEvent();
-        gameObject.transform.position = GameManager.Instance.is_old_position;
+        gameObject.transform.position = GameManager.Instance.old_position;
 
     }
 

@@ -34,7 +34,7 @@ public class scene8_Button : MonoBehaviour
 
         // Stored on a shared singleton, so only one object can be tracked between press and
         // release.
-        GameManager.Instance.is_old_position = gameObject.transform.position;
+        GameManager.Instance.old_position = gameObject.transform.position;
 
 
         // Starting the belt hides this sprite and collider and shows leverOn, so the two lever
@@ -200,7 +200,7 @@ public class scene8_Button : MonoBehaviour
 
 
         // Snaps back to the press position, so the object never stays dragged.
-        gameObject.transform.position = GameManager.Instance.is_old_position;
+        gameObject.transform.position = GameManager.Instance.old_position;
 
 
 
