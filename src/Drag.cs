@@ -41,7 +41,7 @@ public class Drag : MonoBehaviour
 			Vector3 objPos = Camera.main.ScreenToWorldPoint(mousePos) + offset;
 			transform.position = objPos;
         // Checks isPlaying so the sound isn't restarted on every drag frame.
-        if (gameObject.transform.name == ("instrument") && !GameObject.Find("rubing").GetComponent<AudioSource>().isPlaying)
+        if (gameObject.transform.name == "instrument" && !GameObject.Find("rubing").GetComponent<AudioSource>().isPlaying)
         {
             GameObject.Find("rubing").GetComponent<AudioSource>().Play();
         }

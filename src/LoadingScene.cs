@@ -20,8 +20,7 @@ public class LoadingScene : MonoBehaviour
     public static int loadNumber = 0;
     void Start()
     {
-        GameObject mytext = GameObject.Find("name");
-        iTween.RotateTo(mytext, iTween.Hash("z",-4f, "speed", 10f, "time", 0.5f, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong));
+        iTween.RotateTo(GameObject.Find("name"), iTween.Hash("z",-4f, "speed", 10f, "time", 0.5f, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong));
         Camera.main.aspect = 1.5f;
         LoadingBar.fillAmount = 0.0f;
         // Fill rate per second: 0.2 takes the bar from 0 to 1 in about 5 seconds.
