@@ -35,7 +35,7 @@ public class Scene9_Main : MonoBehaviour {
 	public void btn9F(){
 		LoadingScene.SceneNumber = 11;
 
-		UnityEngine.SceneManagement.SceneManager.LoadScene("LoadingScene");
+		SceneManager.LoadScene("LoadingScene");
 		// These lines run after LoadScene is called; the scene switch happens at frame end, so
 		// they still run.
 		GameObject.Find ("click").GetComponent<AudioSource> ().Play ();

@@ -317,7 +317,6 @@ public class scene8_Button : MonoBehaviour
         GameManager.Instance.wall22 = 0;
         GameObject.Find("droping").GetComponent<AudioSource>().Stop();
         GameObject.Find("hand3").GetComponent<SpriteRenderer>().enabled = false;
-        GameManager.Instance.wall22 = 0;
         GameObject.Find("powder2").GetComponent<ParticleSystem>().Stop();
         yield return new WaitForSeconds(1f);
         // The lever becomes clickable again a second after the second gate closes, finishing one
