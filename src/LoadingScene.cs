@@ -8,7 +8,7 @@ using UnityEngine.SceneManagement;
 public class LoadingScene : MonoBehaviour
 {
     public Image LoadingBar;
-    private float LoadingTime;
+    private float fillRate;
     private bool barFilled = false;
     public Text percentageText;
     bool interstitialLoaded = false;
@@ -24,7 +24,7 @@ public class LoadingScene : MonoBehaviour
         Camera.main.aspect = 1.5f;
         LoadingBar.fillAmount = 0.0f;
         // Fill rate per second: 0.2 takes the bar from 0 to 1 in about 5 seconds.
-        LoadingTime = 0.2f;
+        fillRate = 0.2f;
         barFilled = false;
         interstitialLoaded = false;
     }
@@ -33,7 +33,7 @@ public class LoadingScene : MonoBehaviour
     {
         if (LoadingBar.fillAmount < 1.0f)
         {
-            LoadingBar.fillAmount += LoadingTime * Time.deltaTime;
+            LoadingBar.fillAmount += fillRate * Time.deltaTime;
             // Example: fillAmount 0.8 gives 80, so the ad step starts in the last fifth of the
             // bar.
             if ((LoadingBar.fillAmount * 100) >= 80)
